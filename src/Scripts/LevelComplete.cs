@@ -98,8 +98,8 @@ public class LevelComplete : MonoBehaviour
         boardGui.transform.position = boardGuiPos;
         titlComGui.transform.position = titlePos;
         titlWinGui.transform.position = titlePos;
-        TweenPage();
         PlayerPrefs.SetInt("TotalScore", (PlayerPrefs.GetInt("TotalScore") + PlayerPrefs.GetInt("Score")));
+        TweenPage();
     }
 
     void TweenPage()
@@ -207,7 +207,7 @@ public class LevelComplete : MonoBehaviour
             }
             else
             {
-                PlayGameServices.showLeaderboard(GSConfig.LB_1, GPGLeaderboardTimeScope.ALL_TIME);
+                PlayGameServices.showLeaderboard(GSConfig.LB_1, GPGLeaderboardTimeScope.GPGLeaderboardTimeScopeAllTime);
             }  
            
         }

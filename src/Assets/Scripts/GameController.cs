@@ -215,6 +215,8 @@ public class GameController : MonoBehaviour
 		moregamesbtn.transform.position = new Vector3(0.62f,0.35f,3);
 		moregamesbtn.enabled = false;
 		
+		blackbg = GameObject.Find("blackbg").guiTexture;
+		
 		//initialsation of time display
 		timebackground = GameObject.Find("timebg").guiTexture;
 		timebackground.pixelInset = new Rect(0,0,Screen.width*.15f,Screen.width*.1f);
@@ -687,6 +689,10 @@ public class GameController : MonoBehaviour
 	
 	void displayTime()
 	{
+		timer += (int)Time.time - startTime;
+		startTime = (int)Time.time;
+		revtime = time_to_complete - timer;
+		timertext.text = revtime.ToString();
 		if ( revtime <=10 && revtime >0)
 		{
 			beepcontrol.obj.startBeepSound();

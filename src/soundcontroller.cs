@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class soundcontroller : MonoBehaviour 
+{
+	public AudioClip bowpullsound;
+	public AudioClip bowreleasesound;
+	public AudioClip levelcompletesound;
+	public AudioClip levelfailsound;
+
+	public static bool bowBool=false;
+
+	void playsound(AudioClip clip)
+	{
+		audio.clip=clip;
+		audio.Play ();
+	}
+
+	public void bowpull()
+	{
+		playsound (bowpullsound);
+	}
+
+	public void bowreleasee()
+	{
+		playsound (bowreleasesound);
+	}
+
+	public void levelcompletesoundd()
+	{
+		playsound (levelcompletesound);
+	}
+
+	public void levelfailsoundd()
+	{
+		playsound (levelfailsound);
+	}
+
+	void Update () 
+	{
+		if(bowBool)
+		{
+			if(audio.clip==bowpullsound)
+				audio.Stop ();
+			bowBool=false;
+		}
+	}
+}
