@@ -24,7 +24,7 @@ public static class Host
 		Engine.Reset();
 		Scenes.Register();
 		Application.LoadLevel("Loading");
-		Frames(2);
+		Frames(3);
 	}
 
 	public static void Frames(int count)

@@ -159,8 +159,8 @@ public static class Scenes
 		man.posName = Poses[n - 1];
 		foreach (string joint in Joints)
 			Make(joint, man.transform, typeof(Collider), typeof(OnTriggerAnim));
-		if (n < Props.Length && Props[n] != null)
-			Make(Props[n].Name, level.transform, typeof(Collider), Props[n]);
+		if (n <= Props.Length && Props[n - 1] != null)
+			Make(Props[n - 1].Name, level.transform, typeof(Collider), Props[n - 1]);
 		return level;
 	}
 
