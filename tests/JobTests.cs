@@ -144,11 +144,15 @@ public class JobTests
 	}
 
 	[Fact]
-	public void ApplesShot_CompleteTheLevel()
+	public void ApplesShot_CompleteTheLevelAnAppleHitTwiceCountingOnce()
 	{
 		Play.Level(2, 2);
 		Play.Shoot();
 		Play.Do("hit Level2/apple1", "wait 2.6");
+		Play.Shoot();
+		Play.Do("hit Level2/apple1", "wait 2.6");
+		Assert.Equal(1, PlayerPrefs.GetInt("AppleShooted"));
+		Assert.Equal("InGame", Application.loadedLevelName);
 		Play.Shoot();
 		Play.Do("hit Level2/apple2", "wait 2.6");
 		Assert.Equal("LevelComplete", Application.loadedLevelName);

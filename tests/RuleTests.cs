@@ -30,18 +30,6 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void Apples_AnAppleHitTwiceCountsOnceAndTooFewDontComplete()
-	{
-		Play.Level(2, 2);
-		Play.Shoot();
-		Play.Do("hit Level2/apple1", "wait 2.6");
-		Play.Shoot();
-		Play.Do("hit Level2/apple1", "wait 3");
-		Assert.Equal(1, PlayerPrefs.GetInt("AppleShooted"));
-		Assert.Equal("InGame", Application.loadedLevelName);
-	}
-
-	[Fact]
 	public void LastLevel_CompletesAsWin()
 	{
 		Play.Level(10, 10);

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -98,7 +99,7 @@ namespace UnityEngine
 			if (m == null)
 				return false;
 			try { m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { value }); }
-			catch (TargetInvocationException e) { throw e.InnerException; }
+			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 			return true;
 		}
 

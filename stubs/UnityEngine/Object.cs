@@ -133,13 +133,8 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
-		public string tag { get { return go.tag; } }
-		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public GUITexture guiTexture { get { return go.guiTexture; } }
-		public GUIText guiText { get { return go.guiText; } }
-		public Animation animation { get { return go.animation; } }
 		public AudioSource audio { get { return go.audio; } }
-		public Renderer renderer { get { return go.renderer; } }
 
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
 		public void SendMessage(string methodName, object value = null) { go.SendMessage(methodName, value); }
