@@ -53,6 +53,10 @@ public class JobTests
 	{
 		Play.Start();
 		Play.Do("click playGui", "wait 1", "click fourGui", "wait 0.1");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Equal(0, PlayerPrefs.GetInt("Level"));
+		PlayerPrefs.SetInt("LevelsUnlocked", 4);
+		Play.Do("click fourGui", "wait 0.1");
 		Assert.Equal(4, PlayerPrefs.GetInt("Level"));
 		Assert.Equal("InGame", Application.loadedLevelName);
 	}
@@ -132,6 +136,8 @@ public class JobTests
 		Vector3 aim = Play.Find("mainAim").transform.position;
 		Play.Do("down 600 400", "move 600 500", "wait 0.7");
 		Assert.True(Play.Find("mainAim").transform.position.y > aim.y);
+		Play.Do("move 600 2000", "wait 5");
+		Assert.InRange(Play.Find("mainAim").transform.position.y, aim.y + 20, aim.y + 21.01f);
 		Play.Do("up");
 		Rigidbody arrow = Play.Get<Rigidbody>("arr(Clone)");
 		Assert.False(arrow.isKinematic);

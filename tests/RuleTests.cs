@@ -45,10 +45,11 @@ public class RuleTests
 	public void Aim_TheLookAtPointStaysWithin20OfItsStart()
 	{
 		Play.Level(2, 2);
-		for (int x = 600; x <= 900; x += 20)
+		for (int x = 600; x <= 3000; x += 20)
 			Play.Do("move " + x + " 400");
 		Play.Do("wait 0.1");
-		Assert.Equal(30, Play.Find("LookAts").transform.position.z, 3);
+		Assert.Equal(-10, Play.Find("LookAts").transform.position.z, 3);
+		Assert.Equal(2, Play.Find("LookAts").transform.position.y, 3);
 	}
 
 	[Fact]

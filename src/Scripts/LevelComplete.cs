@@ -115,7 +115,7 @@ public class LevelComplete : MonoBehaviour
             iTween.MoveTo(playGui.gameObject, iTween.Hash("y", 0.08, "time", 0.1, "delay", 0.4, "easetype", "spring"));
             iTween.MoveTo(homeGui.gameObject, iTween.Hash("x", 0.02f, "time", 0.1, "delay", 0.45, "easetype", "spring"));
         }
-        iTween.FadeTo(boardGui.gameObject, iTween.Hash("alpha", 1, "time", 0.1, "delay", 0.2, "easeInQuad", "spring"));
+        iTween.FadeTo(boardGui.gameObject, iTween.Hash("alpha", 1, "time", 0.1, "delay", 0.2, "easetype", "spring"));
         iTween.MoveTo(achGui.gameObject, iTween.Hash("y", -0.04, "time", 0.1, "delay", 0.33, "easetype", "spring"));
         iTween.MoveTo(lidGui.gameObject, iTween.Hash("y", -0.035, "time", 0.1, "delay", 0.33, "easetype", "spring"));
         iTween.MoveTo(moreGui.gameObject, iTween.Hash("y", -0.04, "time", 0.1, "delay", 0.36, "easetype", "spring"));

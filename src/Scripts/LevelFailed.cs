@@ -43,7 +43,7 @@ public class LevelFailed : MonoBehaviour {
     void TweenPage()
     {
         
-        iTween.FadeTo(boardGui.gameObject, iTween.Hash("alpha", 1, "time", 0.1, "delay", 0.2, "easeInQuad", "spring"));
+        iTween.FadeTo(boardGui.gameObject, iTween.Hash("alpha", 1, "time", 0.1, "delay", 0.2, "easetype", "spring"));
         iTween.MoveTo(titlGui.gameObject, iTween.Hash("y", 0.68, "time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
         
         iTween.MoveTo(playGui.gameObject, iTween.Hash("y", 0.3, "time", 0.1, "delay", 0.4, "easetype", "spring"));

@@ -327,7 +327,7 @@ public class GameController : MonoBehaviour
 				
 				}
 				
-				if ( closebtn.GetScreenRect().Contains(Input.mousePosition))
+				if ( closebtn.enabled && closebtn.GetScreenRect().Contains(Input.mousePosition))
 				{
 
 					hidePauseScreen();
@@ -403,7 +403,7 @@ public class GameController : MonoBehaviour
 	
 				if(firstPressPos.x >= checkPressPos.x + 5 && Input.GetAxis("Mouse X")>0.1f) {
 	
-					LookAts.transform.position = LookAts.transform.position *1.2F;
+					LookAts.Translate(Vector3.forward*-0.2f);
 				}
 				if(firstPressPos.x <= checkPressPos.x - 5 && Input.GetAxis("Mouse X")<-0.1f) {
 					
@@ -627,13 +627,14 @@ public class GameController : MonoBehaviour
 		temp.x = mainAim.transform.position.x;
 		temp.y = mainAim.transform.position.y;
 		temp.z = mainAim.transform.position.z;
+		Vector3 aimStart = cameraPos + mAxval;
 		
-		if(temp.x < (mainAim.transform.position.x +left)) { temp.x = (mainAim.transform.position.x +left); finalpos = mainAim.transform.position; }
-    	if(temp.x > (mainAim.transform.position.x +right)) { temp.x = (mainAim.transform.position.x +right); finalpos = mainAim.transform.position;}
+		if(temp.x < (aimStart.x +left)) { temp.x = (aimStart.x +left); finalpos = mainAim.transform.position; }
+    	if(temp.x > (aimStart.x +right)) { temp.x = (aimStart.x +right); finalpos = mainAim.transform.position;}
 		
 		
-		if(temp.y >(mainAim.transform.position.y +top)) { temp.y = (mainAim.transform.position.y +top); finalpos = mainAim.transform.position; }
-		if(temp.y < mainAim.transform.position.y+bottm) {temp.y = mainAim.transform.position.y+bottm; finalpos = mainAim.transform.position; }
+		if(temp.y >(aimStart.y +top)) { temp.y = (aimStart.y +top); finalpos = mainAim.transform.position; }
+		if(temp.y < aimStart.y+bottm) {temp.y = aimStart.y+bottm; finalpos = mainAim.transform.position; }
 		
 		mainAim.transform.position = temp;
 	}

@@ -431,6 +431,8 @@ public class MenuManager : MonoBehaviour
 	}
 	void LoadLevel(int levelNo)
 	{
+		if (levelNo > PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))
+			return;
 		PlayerPrefs.SetInt ("Level", levelNo);
 		Application.LoadLevel ("InGame");
 	}
@@ -463,8 +465,8 @@ public class MenuManager : MonoBehaviour
 		showedtimes++;
 		iTween.MoveTo (appleGui.gameObject, iTween.Hash ("x", 0.35f,"y", 0.75,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 		iTween.MoveTo (shooterGui.gameObject, iTween.Hash ("x", 0.22f,"time", 0.1, "delay", 0.23,"easetype", "spring"));
-		iTween.FadeTo (dGui.gameObject, iTween.Hash ("alpha", 1,"time", 0.1, "delay", 0.35, "easeInQuad", "spring"));
-		iTween.ScaleTo (dGui.gameObject, iTween.Hash ("x", 0,"y", 0,"time", 0.4, "delay", 0.35, "easeInQuad", "spring"));
+		iTween.FadeTo (dGui.gameObject, iTween.Hash ("alpha", 1,"time", 0.1, "delay", 0.35, "easetype", "spring"));
+		iTween.ScaleTo (dGui.gameObject, iTween.Hash ("x", 0,"y", 0,"time", 0.4, "delay", 0.35, "easetype", "spring"));
 		iTween.MoveTo (playGui.gameObject, iTween.Hash ("x", 0.36 ,"time", 0.1, "delay", 0.3,"easetype", "spring"));
 		iTween.MoveTo (achGui.gameObject, iTween.Hash ("y", 0 ,"time", 0.1, "delay", 0.3,"easetype", "spring"));
 		iTween.MoveTo (lidGui.gameObject, iTween.Hash ("y", 0 ,"time", 0.1, "delay", 0.33,"easetype", "spring"));
@@ -485,8 +487,8 @@ public class MenuManager : MonoBehaviour
 	{
 		iTween.MoveTo (appleGui.gameObject, iTween.Hash ("x", appleGuiPos.x ,"y",  appleGuiPos.y,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 		iTween.MoveTo (shooterGui.gameObject, iTween.Hash ("x", shooterGuiPos.x ,"time", 0.1, "delay", 0.23,"easetype", "spring"));
-		iTween.FadeTo (dGui.gameObject, iTween.Hash ("alpha", 0,"time", 0.1, "delay", 0.35, "easeInQuad", "spring"));
-		iTween.ScaleTo (dGui.gameObject, iTween.Hash ("x", 0.5,"y", 0.5,"time", 0.4, "delay", 0.35, "easeInQuad", "spring"));
+		iTween.FadeTo (dGui.gameObject, iTween.Hash ("alpha", 0,"time", 0.1, "delay", 0.35, "easetype", "spring"));
+		iTween.ScaleTo (dGui.gameObject, iTween.Hash ("x", 0.5,"y", 0.5,"time", 0.4, "delay", 0.35, "easetype", "spring"));
 		iTween.MoveTo (playGui.gameObject, iTween.Hash ("x", playGuiPos.x ,"time", 0.1, "delay", 0.3,"easetype", "spring"));
 		iTween.MoveTo (achGui.gameObject, iTween.Hash ("y", achGuiPos.y ,"time", 0.1, "delay", 0.3,"easetype", "spring"));
 		iTween.MoveTo (lidGui.gameObject, iTween.Hash ("y", lidGuiPos.y ,"time", 0.1, "delay", 0.33,"easetype", "spring"));
@@ -584,11 +586,12 @@ public class MenuManager : MonoBehaviour
 		soundOnGui.transform.position = soundOnGuiPos;
 		soundOffGui.transform.position = soundOffGuiPos;
 		soundP.transform.position = soundOnGuiPos;
+		soundP.texture = (PlayerPrefs.GetString("Sound") != "On") ? soundOffGui.texture : soundOnGui.texture;
 		
 	}
 	void TweenSetting()
 	{
-		iTween.FadeTo (boardGui.gameObject, iTween.Hash ("alpha", 1,"time", 0.1, "delay", 0.2, "easeInQuad", "spring"));
+		iTween.FadeTo (boardGui.gameObject, iTween.Hash ("alpha", 1,"time", 0.1, "delay", 0.2, "easetype", "spring"));
 		iTween.MoveTo (settTileGui.gameObject, iTween.Hash ("y",0.68,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 		iTween.MoveTo (homeStGui.gameObject, iTween.Hash ("y",-0.01,"time", 0.2, "delay", 0.15, "easetype", "easeInBack"));
 		iTween.MoveTo (soundP.gameObject, iTween.Hash ("y",0.015,"time", 0.2, "delay", 0.2, "easetype", "easeInBack"));
@@ -600,7 +603,7 @@ public class MenuManager : MonoBehaviour
 	void DeTweenSetting()
 	{
 		iTween.MoveTo (settTileGui.gameObject, iTween.Hash ("y",levelselGuiPos.y ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
-		iTween.FadeTo (boardGui.gameObject, iTween.Hash ("alpha", 0,"time", 0.1, "delay", 0.2, "easeInQuad", "spring"));
+		iTween.FadeTo (boardGui.gameObject, iTween.Hash ("alpha", 0,"time", 0.1, "delay", 0.2, "easetype", "spring"));
 		iTween.MoveTo (homeStGui.gameObject, iTween.Hash ("y",homeSTGuiPos.y ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 		iTween.MoveTo (soundP.gameObject, iTween.Hash ("y",soundOnGuiPos.y ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 		iTween.MoveTo (itsGui.gameObject, iTween.Hash ("x", itsGuiPos.x ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
@@ -632,14 +635,14 @@ public class MenuManager : MonoBehaviour
 	}
 	void TweenStorePage()
 	{
-		iTween.FadeTo (boardGui.gameObject, iTween.Hash ("alpha", 1,"time", 0.1, "delay", 0.2, "easeInQuad", "spring"));
+		iTween.FadeTo (boardGui.gameObject, iTween.Hash ("alpha", 1,"time", 0.1, "delay", 0.2, "easetype", "spring"));
 		iTween.MoveTo (storeTitle.gameObject, iTween.Hash ("y",0.68,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 		
-		iTween.FadeTo (unlockGui.gameObject, iTween.Hash ("alpha", 1,"time", 0.1, "delay", 0.35, "easeInQuad", "spring"));
-		iTween.ScaleTo (unlockGui.gameObject, iTween.Hash ("x", 0,"y", 0,"time", 0.1, "delay", 0.35, "easeInQuad", "spring"));
+		iTween.FadeTo (unlockGui.gameObject, iTween.Hash ("alpha", 1,"time", 0.1, "delay", 0.35, "easetype", "spring"));
+		iTween.ScaleTo (unlockGui.gameObject, iTween.Hash ("x", 0,"y", 0,"time", 0.1, "delay", 0.35, "easetype", "spring"));
 		
-		iTween.FadeTo (noadsGui.gameObject, iTween.Hash ("alpha", 1,"time", 0.1, "delay", 0.35, "easeInQuad", "spring"));
-		iTween.ScaleTo (noadsGui.gameObject, iTween.Hash ("x", 0,"y", 0,"time", 0.1, "delay", 0.35, "easeInQuad", "spring"));
+		iTween.FadeTo (noadsGui.gameObject, iTween.Hash ("alpha", 1,"time", 0.1, "delay", 0.35, "easetype", "spring"));
+		iTween.ScaleTo (noadsGui.gameObject, iTween.Hash ("x", 0,"y", 0,"time", 0.1, "delay", 0.35, "easetype", "spring"));
 		iTween.MoveTo (homeStoreGui.gameObject, iTween.Hash ("x", 0.02f,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 		
 		iTween.MoveTo (buy1.gameObject, iTween.Hash ("y", 0.02f ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
@@ -648,14 +651,14 @@ public class MenuManager : MonoBehaviour
 	}
 	void DeTweenStorePage()
 	{
-		iTween.FadeTo (boardGui.gameObject, iTween.Hash ("alpha", 0,"time", 0.1, "delay", 0.2, "easeInQuad", "spring"));
+		iTween.FadeTo (boardGui.gameObject, iTween.Hash ("alpha", 0,"time", 0.1, "delay", 0.2, "easetype", "spring"));
 		iTween.MoveTo (storeTitle.gameObject, iTween.Hash ("y",storeTileGUiPos.y ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 		
-		iTween.FadeTo (unlockGui.gameObject, iTween.Hash ("alpha", 0,"time", 0.1, "delay", 0.25, "easeInQuad", "spring"));
-		iTween.ScaleTo (unlockGui.gameObject, iTween.Hash ("x", 0.5,"y", 0.5,"time", 0.1, "delay", 0.25, "easeInQuad", "spring"));
+		iTween.FadeTo (unlockGui.gameObject, iTween.Hash ("alpha", 0,"time", 0.1, "delay", 0.25, "easetype", "spring"));
+		iTween.ScaleTo (unlockGui.gameObject, iTween.Hash ("x", 0.5,"y", 0.5,"time", 0.1, "delay", 0.25, "easetype", "spring"));
 		
-		iTween.FadeTo (noadsGui.gameObject, iTween.Hash ("alpha", 0,"time", 0.1, "delay", 0.25, "easeInQuad", "spring"));
-		iTween.ScaleTo (noadsGui.gameObject, iTween.Hash ("x", 0.5,"y", 0.5,"time", 0.1, "delay", 0.25, "easeInQuad", "spring"));
+		iTween.FadeTo (noadsGui.gameObject, iTween.Hash ("alpha", 0,"time", 0.1, "delay", 0.25, "easetype", "spring"));
+		iTween.ScaleTo (noadsGui.gameObject, iTween.Hash ("x", 0.5,"y", 0.5,"time", 0.1, "delay", 0.25, "easetype", "spring"));
 		
 		iTween.MoveTo (buy1.gameObject, iTween.Hash ("y", buy1Pos.y ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 		iTween.MoveTo (buy2.gameObject, iTween.Hash ("y", buy2Pos.y ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));

@@ -322,7 +322,7 @@ public class gameConfigs : MonoBehaviour
 			loadActions (LoadXML.LEVELFAILfs);
 			FlurryAndroid.logEvent ("LevelFail "+(levelNo));
 			if (Analytics.Instance) {
-				Analytics.gua.sendEventHit ("pages", "LevelFail "+(1), null, -1);
+				Analytics.gua.sendEventHit ("pages", "LevelFail "+(levelNo), null, -1);
 			}
 			if (menuImg) {
 				menuImg.SetActive (true);
