@@ -4,9 +4,6 @@
 using System;
 using UnityEngine;
 
-namespace P31 { }
-namespace P31.Utils.AdIntegration { }
-
 namespace Prime31
 {
 	public static class AdMobAndroid

@@ -1,5 +1,3 @@
-using P31;
-using P31.Utils.AdIntegration;
 using System;
 using System.Collections;
 using System.Collections.Generic;

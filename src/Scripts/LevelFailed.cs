@@ -1,4 +1,3 @@
-using P31;
 using System;
 using UnityEngine;
 
