@@ -20,17 +20,17 @@ public class soundcontroller : MonoBehaviour
 		playsound (bowpullsound);
 	}
 
-	public void bowreleasee()
+	public void bowrelease()
 	{
 		playsound (bowreleasesound);
 	}
 
-	public void levelcompletesoundd()
+	public void levelcomplete()
 	{
 		playsound (levelcompletesound);
 	}
 
-	public void levelfailsoundd()
+	public void levelfail()
 	{
 		playsound (levelfailsound);
 	}

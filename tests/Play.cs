@@ -21,7 +21,7 @@ public static class Play
 		GameController.helprun = false;
 		MenuManager.showedtimes = 0;
 		gameConfigs.adMobsCount = 0;
-		gameConfigs.adshowenAt = -120;
+		gameConfigs.adShownAt = -120;
 		gameConfigs.promoteClickOnce = false;
 		gameConfigs.resetAll();
 		WebViewTest.ismoreGamesShowing = false;

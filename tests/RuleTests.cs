@@ -83,7 +83,7 @@ public class RuleTests
 		Assert.Equal(1, gameConfigs.adMobsCount);
 		gameConfigs.mee.runActions(LoadXML.INGAME_page, 1);
 		Assert.Equal(1, gameConfigs.adMobsCount);
-		gameConfigs.adshowenAt = -1000;
+		gameConfigs.adShownAt = -1000;
 		PlayerPrefs.SetString("NoAds", "true");
 		gameConfigs.mee.runActions(LoadXML.INGAME_page, 1);
 		Assert.Equal(1, gameConfigs.adMobsCount);
@@ -104,7 +104,7 @@ public class RuleTests
 		gameConfigs.mee.runActions(LoadXML.LEVELFAIL_page, 1);
 		Assert.Single(log.ToString().Split("ChartboostAndroid.showInterstitial").Skip(1));
 		gameConfigs.adMobsCount = LoadXML.AdmobMaxReq + 1;
-		gameConfigs.adshowenAt = -1000;
+		gameConfigs.adShownAt = -1000;
 		gameConfigs.mee.runActions(LoadXML.INGAME_page, 1);
 		Assert.Equal(2, log.ToString().Split("ChartboostAndroid.showInterstitial").Length - 1);
 		Assert.Single(log.ToString().Split("AdMobAndroid.displayInterstital").Skip(1));

@@ -6,7 +6,7 @@ public class OnTriggerAnim : MonoBehaviour {
 	Vector3 headApplePos;
 	GameObject headApp;
 	bool animating = false;
-	Animation a;
+	Animation charAnimation;
 	GameObject lev;
 	GameObject charact;
 	string idlePosName;
@@ -15,7 +15,7 @@ public class OnTriggerAnim : MonoBehaviour {
 	bool playShot = false;
 	// Use this for initialization
 	void Start () {
-		a = GameObject.Find("TChar").animation;
+		charAnimation = GameObject.Find("TChar").animation;
 		lev = GameObject.Find("Level" + PlayerPrefs.GetInt("Level").ToString());
 		if(lev != null)
 		charact = lev.transform.FindChild("TChar").gameObject;
@@ -106,8 +106,8 @@ public class OnTriggerAnim : MonoBehaviour {
 			shootArrow.transform.rotation = coll.transform.rotation;
 			shootArrow.gameObject.transform.parent = ragdoll.transform;	
 			
-			GameObject haha = Instantiate(Resources.Load("BloodFlood"), coll.transform.position, coll.transform.rotation) as GameObject;		
-			haha.gameObject.transform.parent = shootArrow.transform;
+			GameObject bloodFlood = Instantiate(Resources.Load("BloodFlood"), coll.transform.position, coll.transform.rotation) as GameObject;		
+			bloodFlood.gameObject.transform.parent = shootArrow.transform;
 		
 		AudioSource.PlayClipAtPoint(Resources.Load("LEVELFAIL") as AudioClip,GameObject.FindWithTag("MainCamera").transform.position);
 					ragdoll.rigidbody.AddExplosionForce(500, ragdoll.transform.position, 100f);

@@ -205,8 +205,8 @@ public class GameManager : MonoBehaviour
     {
     }
 
-    void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+    void GuiTextureSizer(GUITexture guitexture, float textureWidth, float textureHeight)
     {
-        guitextureName.pixelInset = new Rect(0, 0, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
+        guitexture.pixelInset = new Rect(0, 0, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
     }
 }

@@ -237,8 +237,8 @@ public class LevelComplete : MonoBehaviour
         }
     }
 
-    void GuiTextureSizer(GUITexture guitextureName, int textureWidth, int textureHeight)
+    void GuiTextureSizer(GUITexture guitexture, int textureWidth, int textureHeight)
     {
-        guitextureName.pixelInset = new Rect(0, 0, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
+        guitexture.pixelInset = new Rect(0, 0, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
     }
 }

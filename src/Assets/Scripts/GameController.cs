@@ -301,7 +301,7 @@ public class GameController : MonoBehaviour
 			PointArrowDirection();
 			
 			displayTime();
-			checklevelfail();	
+			checkBonusLevelComplete();	
 		}
 		else
 		{
@@ -374,12 +374,12 @@ public class GameController : MonoBehaviour
 	
 	}
 	
-	private void checklevelfail()
+	private void checkBonusLevelComplete()
 	{
 		if (bonuslevel && LEVELCOMPLETE)
 		{
 			LEVELCOMPLETE = false;
-			sc.levelcompletesoundd();
+			sc.levelcomplete();
 			bgs.StopBGSound();
 			
 			beepcontrol.obj.stopBeepSound();
@@ -503,7 +503,7 @@ public class GameController : MonoBehaviour
 					handAnim.SetBool("handUp",false);
 					handAnim.SetBool("handDown",true);
 					handAnim.SetBool("makeReady",false);
-					sc.bowreleasee();
+					sc.bowrelease();
 		
 				}
 				else
@@ -613,7 +613,7 @@ public class GameController : MonoBehaviour
 		{
 			levelFail = true;
 			
-			sc.levelfailsoundd();
+			sc.levelfail();
 			bgs.StopBGSound();
 			
 			beepcontrol.obj.stopBeepSound();
@@ -678,7 +678,7 @@ public class GameController : MonoBehaviour
 		
 				if (!bonuslevel && LEVELCOMPLETE)
 				{
-					sc.levelcompletesoundd();
+					sc.levelcomplete();
 					bgs.StopBGSound();
 					
 					beepcontrol.obj.stopBeepSound();

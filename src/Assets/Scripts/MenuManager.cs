@@ -49,7 +49,7 @@ public class MenuManager : MonoBehaviour
 	private Vector3 settTileGUiPos = new Vector3(0.3f, -1f , 2);
 	private Vector3 boardStGuiPos = new Vector3(0.15f, 0.16f , 1);
 	private Vector3 itsGuiPos = new Vector3(-1f, 0.5f , 2.5f);
-	private Vector3 altavexGuiPos = new Vector3(1f, 0.28f , 2.5f);
+	private Vector3 bribeviaGuiPos = new Vector3(1f, 0.28f , 2.5f);
 	private Vector3 presentGuiPos = new Vector3(-1f, 0.27f , 2.5f);
 	private Vector3 moreatStGuiPos = new Vector3(1f, 0.2f , 2.5f);
 	private Vector3 homeSTGuiPos = new Vector3(0.02f, -1f , 2.5f);
@@ -580,7 +580,7 @@ public class MenuManager : MonoBehaviour
 		boardGui.transform.position = boardStGuiPos;
 		itsGui.transform.position = itsGuiPos;
 		moreatStGui.transform.position = moreatStGuiPos;
-		bribeviaGui.transform.position = altavexGuiPos;
+		bribeviaGui.transform.position = bribeviaGuiPos;
 		presentGui.transform.position = presentGuiPos;
 		homeStGui.transform.position = homeSTGuiPos;
 		soundOnGui.transform.position = soundOnGuiPos;
@@ -607,7 +607,7 @@ public class MenuManager : MonoBehaviour
 		iTween.MoveTo (homeStGui.gameObject, iTween.Hash ("y",homeSTGuiPos.y ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 		iTween.MoveTo (soundP.gameObject, iTween.Hash ("y",soundOnGuiPos.y ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 		iTween.MoveTo (itsGui.gameObject, iTween.Hash ("x", itsGuiPos.x ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
-		iTween.MoveTo (bribeviaGui.gameObject, iTween.Hash ("x",altavexGuiPos.x ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
+		iTween.MoveTo (bribeviaGui.gameObject, iTween.Hash ("x",bribeviaGuiPos.x ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 		iTween.MoveTo (presentGui.gameObject, iTween.Hash ("x", presentGuiPos.x ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 		iTween.MoveTo (moreatStGui.gameObject, iTween.Hash ("x", moreatStGuiPos.x ,"time", 0.2, "delay", 0.1, "easetype", "easeInBack"));
 	}
@@ -666,7 +666,7 @@ public class MenuManager : MonoBehaviour
 		
 	}
 	
-	void GuiTextureSizer (GUITexture guitextureName , float textureWidth , float textureHeight) {
-		guitextureName.pixelInset = new Rect ((((Screen.width)* (1-1)) - 0), 0, Screen.width * (textureWidth / buildTexPageWidth) , Screen.height *(textureHeight / buildTexPageHeight));
+	void GuiTextureSizer (GUITexture guitexture , float textureWidth , float textureHeight) {
+		guitexture.pixelInset = new Rect ((((Screen.width)* (1-1)) - 0), 0, Screen.width * (textureWidth / buildTexPageWidth) , Screen.height *(textureHeight / buildTexPageHeight));
 	}
 }

@@ -10,25 +10,25 @@ public class gameConfigs : MonoBehaviour
 	public static bool haspublishpermissions;
 	public static gameConfigs mee;
 	static AndroidJavaObject pushwoosh;
-	public static bool rateClcikedOnce = false;
+	public static bool rateClickedOnce = false;
 	public static bool promoteClickOnce = false;
-	static bool mgClcikedOnce = false;
-	static bool FbClcikedOnce = false;
-	static bool buyProClcikedOnce = false;
-	static bool gamePromoClcikedOnce = false;
-	static bool gamePromoClcikedOnce2 = false;
+	static bool mgClickedOnce = false;
+	static bool FbClickedOnce = false;
+	static bool buyProClickedOnce = false;
+	static bool gamePromoClickedOnce = false;
+	static bool gamePromoClickedOnce2 = false;
 
 	public static int adMobsCount = 0;
 	public static bool AdmobReady;
 	public static bool rated = false;
 	public static bool backClicked = false;
-	public static float adshowenAt = -120;
+	public static float adShownAt = -120;
 	
 	public static string APP_ID = "com.daldalor.appleshooter";
 	int k=0;
 	public AndroidJavaClass jo;
 
-	string actionn = string.Empty;
+	string action = string.Empty;
 
 	//----------------------------------------------------------
 	GameObject menuImg; 
@@ -101,12 +101,12 @@ public class gameConfigs : MonoBehaviour
     }
 
 	public static void resetAll(){
-		rateClcikedOnce = false;
-		mgClcikedOnce = false;
-		FbClcikedOnce = false;
-		buyProClcikedOnce = false;
-		gamePromoClcikedOnce = false;
-		gamePromoClcikedOnce2 = false;
+		rateClickedOnce = false;
+		mgClickedOnce = false;
+		FbClickedOnce = false;
+		buyProClickedOnce = false;
+		gamePromoClickedOnce = false;
+		gamePromoClickedOnce2 = false;
 	}
 	public static void postOnFacebook(){
 		Facebook_Temp.fbTemp.CallFBLogin ();
@@ -121,25 +121,25 @@ public class gameConfigs : MonoBehaviour
 	}
 	public static void moreGames()
 	{
-		if(!mgClcikedOnce){
+		if(!mgClickedOnce){
 			WebViewTest.mee.myStart ();
 		}
 	}
 	public static void rateUs()
 	{
-		if(!rateClcikedOnce){
+		if(!rateClickedOnce){
 			Application.OpenURL("market://details?id=com.daldalor.appleshooter");
 
-			rateClcikedOnce = true;
+			rateClickedOnce = true;
 
 		}
 
 	}
 	public static void buyPro()
 	{
-		if(!buyProClcikedOnce){
+		if(!buyProClickedOnce){
 			Application.OpenURL("market://details?id=com.daldalor.appleshooter");
-			buyProClcikedOnce = true;
+			buyProClickedOnce = true;
 		}
 	}
 	public static void promoUs()
@@ -175,17 +175,17 @@ public class gameConfigs : MonoBehaviour
 		print ("after 30sec. request for next add..");
 	}
 	
-	void showAbMobAd(){
+	void showAdMobAd(){
 	
 		Debug.Log ("---------------- showAdmobAd ------------------");	
-		Debug.Log ("---time::::" + Time.time + "---- delay time----" + (adshowenAt + LoadXML.AdmobTimer));
-		if (Time.time > (adshowenAt + LoadXML.AdmobTimer) && PlayerPrefs.GetString ("NoAds") != "true") {
+		Debug.Log ("---time::::" + Time.time + "---- delay time----" + (adShownAt + LoadXML.AdmobTimer));
+		if (Time.time > (adShownAt + LoadXML.AdmobTimer) && PlayerPrefs.GetString ("NoAds") != "true") {
 
 			if(adMobsCount > LoadXML.AdmobMaxReq){
 				ChartboostAndroid.showInterstitial ("splash-screen");
 			}else{
 				Debug.Log("------------ show ad from game configs --------------");	
-				adshowenAt = Time.time;
+				adShownAt = Time.time;
 				AdMobAndroid.displayInterstital ();
 				if (Analytics.Instance) {
 					Analytics.gua.sendEventHit ("pages", "Admobt displayedInterstital", null, -1);
@@ -259,14 +259,14 @@ public class gameConfigs : MonoBehaviour
 	}
 	
 	//----------------------------------------------------------
-	public void runActions(string actionn, int levelNo){
+	public void runActions(string action, int levelNo){
 		if(!LoadXML.ForMobile)
-		{ print ("runActions..You Don't Have Mobile..?" + actionn);
+		{ print ("runActions..You Don't Have Mobile..?" + action);
 			return;
 		}
 		
-		Debug.Log ("Unittyy Running ADActions" + actionn);
-		if (actionn == LoadXML.MENU_page) {
+		Debug.Log ("Unittyy Running ADActions" + action);
+		if (action == LoadXML.MENU_page) {
 			loadActions (LoadXML.MENUfs);	
 			FlurryAndroid.logEvent ("Menu");
 			if (Analytics.Instance) {
@@ -279,7 +279,7 @@ public class gameConfigs : MonoBehaviour
 			jo = new AndroidJavaClass ("com.example.passmsg.MainActivity");
 			jo.CallStatic ("GPLUS", "f");
 			
-		} else if (actionn == LoadXML.INGAME_page) {
+		} else if (action == LoadXML.INGAME_page) {
 			print ("balatm InGame request Add..");
 			FlurryAndroid.logEvent ("InGame "+(1));
 			if (Analytics.Instance) {
@@ -292,7 +292,7 @@ public class gameConfigs : MonoBehaviour
 			if (menuImg != null) {
 				menuImg.SetActive (false);
 			}
-		} else if (actionn == LoadXML.LEVELCOMPLETE_page) {
+		} else if (action == LoadXML.LEVELCOMPLETE_page) {
 			
 			loadActions (LoadXML.LEVELCOMPLETEfs);
 			FlurryAndroid.logEvent ("LevelComplete "+(1));
@@ -318,7 +318,7 @@ public class gameConfigs : MonoBehaviour
 				jo = new AndroidJavaClass ("com.example.passmsg.MainActivity");
 				jo.CallStatic ("GPLUS", "true");
 			}
-		} else if (actionn == LoadXML.LEVELFAIL_page) {
+		} else if (action == LoadXML.LEVELFAIL_page) {
 			loadActions (LoadXML.LEVELFAILfs);
 			FlurryAndroid.logEvent ("LevelFail "+(levelNo));
 			if (Analytics.Instance) {
@@ -332,30 +332,30 @@ public class gameConfigs : MonoBehaviour
 			jo = new AndroidJavaClass ("com.example.passmsg.MainActivity");
 			jo.CallStatic ("GPLUS", "true");
 		} else {
-			FlurryAndroid.logEvent ("Action_"+actionn+"_"+(1));
+			FlurryAndroid.logEvent ("Action_"+action+"_"+(1));
 			if (Analytics.Instance) {
-				Analytics.gua.sendEventHit ("Action ", actionn, null, -1);
+				Analytics.gua.sendEventHit ("Action ", action, null, -1);
 			}
 		}
 	}
 	
 	void loadActions(List<string> allActions){
 		for (k=0; k<allActions.Count; k++) {
-			  actionn = allActions [k];
+			  action = allActions [k];
 			
-			Debug.Log ("unity Run Action****************" + actionn);
+			Debug.Log ("unity Run Action****************" + action);
 			print ("chart boost should come 1.................." + MenuManager.showedtimes);
-			if (actionn == LoadXML.ACTION_Admob) {
-				showAbMobAd ();
+			if (action == LoadXML.ACTION_Admob) {
+				showAdMobAd ();
 			
-			} else if (actionn == LoadXML.ACTION_Chart) {
+			} else if (action == LoadXML.ACTION_Chart) {
 				if (MenuManager.showedtimes > 2 && PlayerPrefs.GetString ("NoAds") != "true") {
 					ChartboostAndroid.showInterstitial ("splash-screen");	
 					print ("chart boost should come 2.................." + MenuManager.showedtimes);
 				}
-			} else if (actionn == LoadXML.ACTION_Rate) {
+			} else if (action == LoadXML.ACTION_Rate) {
 				RateMe.askToRate (gameConfigs.APP_ID, "Congratulationsss..", "Please rate 3D BALL BALANCE and Play Next Level!", "Rate", null, "Cancle");
-			} else if (actionn == LoadXML.ACTION_Promo) {
+			} else if (action == LoadXML.ACTION_Promo) {
 				print ("can load Promo Img");
 				Instantiate (Resources.Load ("PromoSet"));
 			}
@@ -368,18 +368,18 @@ public class gameConfigs : MonoBehaviour
 		Debug.Log (LoadXML.imgPromoPath);
 		
 		String link = LoadXML.imgPromoPath.ToString ();
-		WWW www2 = new WWW (link);		
+		WWW www = new WWW (link);		
 	
-		yield return www2;
+		yield return www;
 
-		if(www2.error==null){
+		if(www.error==null){
 			menuImg = new GameObject();
 			GameObject.DontDestroyOnLoad(menuImg);
 			menuImg.AddComponent("GUITexture");
 			menuImg.transform.localScale = Vector3.zero;
 			menuImg.guiTexture.pixelInset = new Rect(0,0,Screen.height*0.28f,Screen.height*0.28f);
 			menuImg.transform.position = new Vector3(0.84f,0.01f,11.0f);
-			menuImg.guiTexture.texture = www2.texture;
+			menuImg.guiTexture.texture = www.texture;
 			menuImg.SetActive(false);
 
 		}else {
