@@ -39,18 +39,18 @@ public class OnTriggerAnim : MonoBehaviour {
 		}
 	}
 	void OnTriggerEnter(Collider coll){
-		if((coll.gameObject as GameObject).name == "arr(Clone)")
+		if(coll.gameObject.name == "arr(Clone)")
 		{
 			GameObject.Find("Level" + PlayerPrefs.GetInt("Level").ToString()).SendMessage("DeActiveIsK");
 			Debug.Log(PlayerPrefs.GetInt("Level"));
 			Destroy(coll.gameObject);
 		
 			playShot = true;
-			shootArrow  = Instantiate(Resources.Load("arrMe") as GameObject) as GameObject;
+			shootArrow  = Instantiate(Resources.Load("arrMe")) as GameObject;
 			Instantiate(Resources.Load("BloodEffect"), coll.transform.position, coll.transform.rotation);//blood effect..
 			shootArrow.rigidbody.isKinematic = false;
 			shootArrow.transform.position = coll.transform.position;
-			shootArrow.gameObject.transform.parent = this.transform;
+			shootArrow.transform.parent = this.transform;
 			shootArrow.transform.rotation = coll.transform.rotation;
 			Debug.Log("Hittttttttttttttttt");
 
@@ -69,7 +69,7 @@ public class OnTriggerAnim : MonoBehaviour {
 		GameObject originalChar=	GameLev.transform.FindChild("TChar").gameObject;
 		if(GameObject.Find("TCharRag(Clone)") == null)
 		{
-			GameObject realRag = (Instantiate(Resources.Load ("TCharRag"), originalChar.transform.position, originalChar.transform.rotation)as GameObject);
+			Instantiate(Resources.Load ("TCharRag"), originalChar.transform.position, originalChar.transform.rotation);
 		}
 		GameObject.FindWithTag("GameManager").SendMessage("LevelFailByTime");
 					Destroy (originalChar);
@@ -98,16 +98,16 @@ public class OnTriggerAnim : MonoBehaviour {
 								default: ragdoll = GameObject.FindWithTag("ragMiddle");break;
 							}
 			
-			GameObject shootArrow  = (Instantiate(Resources.Load("arrMe") as GameObject)as GameObject);
+			GameObject shootArrow  = Instantiate(Resources.Load("arrMe")) as GameObject;
 			ChangeCamPos();
 			Debug.Log(shootArrow.tag);
 			shootArrow.rigidbody.isKinematic = true;
 			shootArrow.transform.position = coll.transform.position;
 			shootArrow.transform.rotation = coll.transform.rotation;
-			shootArrow.gameObject.transform.parent = ragdoll.transform;	
+			shootArrow.transform.parent = ragdoll.transform;	
 			
 			GameObject bloodFlood = Instantiate(Resources.Load("BloodFlood"), coll.transform.position, coll.transform.rotation) as GameObject;		
-			bloodFlood.gameObject.transform.parent = shootArrow.transform;
+			bloodFlood.transform.parent = shootArrow.transform;
 		
 		AudioSource.PlayClipAtPoint(Resources.Load("LEVELFAIL") as AudioClip,GameObject.FindWithTag("MainCamera").transform.position);
 					ragdoll.rigidbody.AddExplosionForce(500, ragdoll.transform.position, 100f);
@@ -128,7 +128,6 @@ public class OnTriggerAnim : MonoBehaviour {
 	IEnumerator Reset()
 	{
 		PlayerPrefs.SetInt("currentLevel", 1);
-		PlayerPrefs.GetInt("currentLevel");
 		yield return new WaitForSeconds(4);
 		playShot = true;
 		

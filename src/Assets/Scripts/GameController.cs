@@ -167,7 +167,7 @@ public class GameController : MonoBehaviour
 		
 		startTime = (int)Time.time;
 		Input.multiTouchEnabled = false;
-		mainAim.transform.position = Camera.main.transform.position + new Vector3(mAxval.x, mAxval.y,mAxval.z);
+		mainAim.transform.position = Camera.main.transform.position + mAxval;
 		finalpos = mainAim.transform.position;
 		
 		
@@ -484,7 +484,7 @@ public class GameController : MonoBehaviour
 					Vector3 insertDir= targetObject.transform.position - arrow.transform.position ; 
 					insertDir.Normalize();
 					
-					shootArrow= Instantiate(Resources.Load("arr")as GameObject) as GameObject;
+					shootArrow= Instantiate(Resources.Load("arr")) as GameObject;
 
 					
 						Invoke ("CheckLevelFail",2.5f); 
@@ -523,9 +523,8 @@ public class GameController : MonoBehaviour
 			{
 				diff=Input.mousePosition-init;
 				init=Input.mousePosition;    
-				float diffOne= (diff.y*0.05f);
 				
-				finalpos += new Vector3(0, diffOne , ((diff.x*0.05f)*valSign));
+				finalpos += new Vector3(0, diff.y*0.05f , ((diff.x*0.05f)*valSign));
 				if ( levelno == 1)
 				{
 					restrictBoundaries(-10,10,21,-18);
@@ -722,9 +721,9 @@ public class GameController : MonoBehaviour
 		moregamesbtn.enabled = true;
 		closebtn.enabled = true;
 		
-		Color c = (blackbg).guiTexture.color;
+		Color c = blackbg.color;
 		c.a = 0.5f;
-		(blackbg).guiTexture.color = c;		
+		blackbg.color = c;		
 	
 	}
 	
@@ -740,9 +739,9 @@ public class GameController : MonoBehaviour
 		moregamesbtn.enabled = false;
 		closebtn.enabled = false;
 		
-		Color c = (blackbg).guiTexture.color;
+		Color c = blackbg.color;
 		c.a = 0;
-		(blackbg).guiTexture.color = c;		
+		blackbg.color = c;		
 		
 		if ( mute == true )
 		{

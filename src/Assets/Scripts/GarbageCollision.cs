@@ -8,7 +8,7 @@ public class GarbageCollision : MonoBehaviour
 		if(coll.gameObject.name == "arr(Clone)")
 		{
 			Destroy(coll.gameObject.rigidbody);
-			coll.gameObject.transform.parent = this.gameObject.transform;
+			coll.gameObject.transform.parent = this.transform;
 		}
 	}	
 }

@@ -72,11 +72,6 @@ public class MenuManager : MonoBehaviour
 	{
 		CheckSound ();
 		PlayerPrefs.SetInt ("DBg", 0);
-		
-		if (bgPlaying == false) 
-		{
-			bgPlaying = false;
-		}
 	}
 	
 	void CheckSound()
@@ -443,7 +438,7 @@ public class MenuManager : MonoBehaviour
 		{
 			soundP.color = clickColor;
 			currentClickBtn = soundP;
-			soundP.guiTexture.texture = soundOnGui.GetComponent<GUITexture>().texture;
+			soundP.texture = soundOnGui.texture;
 			Debug.Log("On");
 			PlayerPrefs.SetString("Sound", "On");
 			AudioListener.volume = 1;
@@ -455,7 +450,7 @@ public class MenuManager : MonoBehaviour
 			
 			AudioListener.volume = 0;
 			
-			soundP.guiTexture.texture = soundOffGui.GetComponent<GUITexture>().texture;
+			soundP.texture = soundOffGui.texture;
 			PlayerPrefs.SetString("Sound", "Off");
 			Debug.Log("Off");
 		}
@@ -667,6 +662,6 @@ public class MenuManager : MonoBehaviour
 	}
 	
 	void GuiTextureSizer (GUITexture guitexture , float textureWidth , float textureHeight) {
-		guitexture.pixelInset = new Rect ((((Screen.width)* (1-1)) - 0), 0, Screen.width * (textureWidth / buildTexPageWidth) , Screen.height *(textureHeight / buildTexPageHeight));
+		guitexture.pixelInset = new Rect (0, 0, Screen.width * (textureWidth / buildTexPageWidth) , Screen.height *(textureHeight / buildTexPageHeight));
 	}
 }

@@ -26,7 +26,7 @@ public class AppleManager : MonoBehaviour {
 				Debug.Log("False Apple");
 				apple[i].rigidbody.isKinematic = false;
 				apple[i].rigidbody.AddForce(1,1,1);
-				apple[i].gameObject.transform.parent = GameObject.Find("appleHold").transform;
+				apple[i].transform.parent = GameObject.Find("appleHold").transform;
 				if(apple[i].GetComponent<Animator>())
 				apple[i].GetComponent<Animator>().enabled = false;
 				Debug.Log(i);

@@ -367,8 +367,7 @@ public class gameConfigs : MonoBehaviour
 	
 		Debug.Log (LoadXML.imgPromoPath);
 		
-		String link = LoadXML.imgPromoPath.ToString ();
-		WWW www = new WWW (link);		
+		WWW www = new WWW (LoadXML.imgPromoPath);		
 	
 		yield return www;
 
