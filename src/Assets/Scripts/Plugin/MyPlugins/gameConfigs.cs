@@ -179,7 +179,7 @@ public class gameConfigs : MonoBehaviour
 	
 		Debug.Log ("---------------- showAdmobAd ------------------");	
 		Debug.Log ("---time::::" + Time.time + "---- delay time----" + (adShownAt + LoadXML.AdmobTimer));
-		if (Time.time > (adShownAt + LoadXML.AdmobTimer) && PlayerPrefs.GetString ("NoAds") != "true") {
+		if (Time.time > (adShownAt + LoadXML.AdmobTimer) && PlayerPrefs.GetString (gameEnum.NoAds) != "true") {
 
 			if(adMobsCount > LoadXML.AdmobMaxReq){
 				ChartboostAndroid.showInterstitial ("splash-screen");
@@ -349,7 +349,7 @@ public class gameConfigs : MonoBehaviour
 				showAdMobAd ();
 			
 			} else if (action == LoadXML.ACTION_Chart) {
-				if (MenuManager.showedtimes > 2 && PlayerPrefs.GetString ("NoAds") != "true") {
+				if (MenuManager.showedtimes > 2 && PlayerPrefs.GetString (gameEnum.NoAds) != "true") {
 					ChartboostAndroid.showInterstitial ("splash-screen");	
 					print ("chart boost should come 2.................." + MenuManager.showedtimes);
 				}
